@@ -1,0 +1,33 @@
+using UnityEngine;
+using System.Linq;
+using System.Collections.Generic;
+
+public class ITEM{
+	public string itemName{ get; set; }
+	public string itemType{ get; set; }
+	public int startPos{ get; set; }
+}
+
+public class SortedItems : MonoBehaviour {
+	
+	public List<ITEM> items = new List<ITEM>();
+
+	// Use this for initialization
+	void Start () {
+		items.Add( new ITEM{ itemName = "ITEM64", itemType = "ITEMTYPE4", startPos = 4 } );
+		items.Add( new ITEM{ itemName = "ITEM75", itemType = "ITEMTYPE1", startPos = 2 } );
+		items.Add( new ITEM{ itemName = "ITEM05", itemType = "ITEMTYPE1", startPos = 5 } );
+		items.Add( new ITEM{ itemName = "ITEM01", itemType = "ITEMTYPE1", startPos = 1 } );
+		
+		LogItems("Unsorted");
+		// OrderBy is ascending and stable: startPos 1, 2, 4, 5 gives ITEM01, ITEM75, ITEM64,
+		// ITEM05.
+		items = items.OrderBy(w => w.startPos).ToList();
+		LogItems("Sorted");
+	}
+	
+	private void LogItems(string title){
+		for (int i = 0; i < items.Count; i++) {
+		}
+	}
+}
