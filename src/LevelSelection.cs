@@ -15,6 +15,7 @@ public class LevelSelection : MonoBehaviour
     public Text[] Text_levelno;
     public GameObject[] lock_;
     public Slider level_slider;
+    public Slider[] LoadingSlder;
 
     public GameObject[] Cars;
     public Image car_name_img;

@@ -136,11 +136,11 @@ public class Quest : MonoBehaviour {
 		QuestTask[37] = "冲锋枪 [" + Target[37] + "] 击杀";
 		QuestTask[47] = "冲锋枪 [" + Target[47] + "] 击杀";
 
-		QuestTask[57] = "全自动手枪 [" + Target[67] + "] 击杀";
+		QuestTask[57] = "全自动手枪 [" + Target[57] + "] 击杀";
 		QuestTask[67] = "全自动手枪 [" + Target[67] + "] 击杀";
-		QuestTask[77] = "全自动手枪 [" + Target[67] + "] 击杀";
-		QuestTask[87] = "全自动手枪 [" + Target[67] + "] 击杀";
-		QuestTask[97] = "全自动手枪 [" + Target[67] + "] 击杀";
+		QuestTask[77] = "全自动手枪 [" + Target[77] + "] 击杀";
+		QuestTask[87] = "全自动手枪 [" + Target[87] + "] 击杀";
+		QuestTask[97] = "全自动手枪 [" + Target[97] + "] 击杀";
 
 		QuestTask[8]  = "通过关卡 11";
 		QuestTask[18] = "通过关卡 12";
@@ -265,7 +265,7 @@ public class Quest : MonoBehaviour {
 					if(PlayerPrefs.GetInt("TaskCompleted"+t)==0)
 					{
 
-						int x= PlayerPrefs.GetInt ("Total Enemies 击杀 In Mission"+(t/10+1 + 10) );
+						int x= PlayerPrefs.GetInt ("Total Enemies Kill In Mission"+(t/10+1 + 10) );
 						// Same scheme offset by 10: slot 8 reads mission 11 and slot 98 reads
 						// mission 20.
 						int y =PlayerPrefs.GetInt ("Total Enemy In Mission "+ ((t/10)+1+ 10));
@@ -416,7 +416,7 @@ public class Quest : MonoBehaviour {
 				}
 
 				//-- Kill Zombie with FNP
-				if(t==57||t==57||t==57||t==57||t==57)
+				if(t==57||t==67||t==77||t==87||t==97)
 				{
 					
 					if(PlayerPrefs.GetInt("TaskCompleted"+t)==0)
@@ -456,6 +456,8 @@ public class Quest : MonoBehaviour {
 			}
 
 		}
+		items.RemoveRange(0 ,items.Count);
+		quest.Clear();
 		// A child is taken only when its name matches the next expected "quest1 (n)". Children
 		// must therefore be named quest1 (1), quest1 (2)… in transform order, and child n maps to
 		// slot n-1.
@@ -489,8 +491,6 @@ public class Quest : MonoBehaviour {
 		}
 
 
-		items.RemoveRange(0 ,items.Count);
-		quest.Clear();
 		items = items.OrderByDescending(w => w.Percentage).ToList();
 
 		LogItems("Sorted");
