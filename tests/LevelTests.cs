@@ -5,13 +5,19 @@ using Xunit;
 
 public class LevelTests : SceneTest
 {
+	static void FromMenu(int mission)
+	{
+		PlayerPref.IsComeFromMenu = true;
+		PlayerPref.MissionNo = mission;
+		PlayerPref.MissionName = "Outskirts";
+		PlayerPref.MissionTask = "Kill 3 zombies";
+		PlayerPref.TotalEnemy = 3;
+	}
+
 	[Fact]
 	public void Level_one_from_the_menu_shows_its_info_then_fills_it()
 	{
-		PlayerPref.IsComeFromMenu = true;
-		PlayerPref.MissionNo = 200;
-		PlayerPref.MissionName = "Outskirts";
-		PlayerPref.MissionTask = "Kill 3 zombies";
+		FromMenu(200);
 		Level();
 		var start = GameObject.Find("Level info").GetComponent<StartLevel_info>();
 		var info = start.Level_One_info.GetComponent<Info>();
@@ -27,11 +33,7 @@ public class LevelTests : SceneTest
 	[Fact]
 	public void Other_missions_show_their_info_and_a_level_not_from_the_menu_shows_the_task()
 	{
-		PlayerPref.IsComeFromMenu = true;
-		PlayerPref.MissionNo = 1;
-		PlayerPref.MissionName = "Outskirts";
-		PlayerPref.MissionTask = "Kill 3 zombies";
-		PlayerPref.TotalEnemy = 3;
+		FromMenu(1);
 		Level();
 		var start = GameObject.Find("Level info").GetComponent<StartLevel_info>();
 		Frames();
