@@ -29,7 +29,7 @@ public class AnimateSpriteSheetIllum : MonoBehaviour {
         get { return (1.0f / FramesPerSecond) * (Columns * Rows); }
     }    
   
-	void Start()
+	void Awake()
 	{
 		// The material is copied so that offset changes affect only this renderer, not every
 		// renderer sharing the original material.

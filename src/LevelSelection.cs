@@ -101,7 +101,7 @@ public class LevelSelection : MonoBehaviour
             is_car_buyed = true;
             btn_play_car.sprite = btn_play_car_img[0];
             btn_buy_car.sprite = btn_buy_car_img[1];
-            car_price_img.sprite = car_price_sprite[carmodel];
+            car_price_img.sprite = car_price_sprite[carmodel > 0 ? 6 : 0];
         }
         // A missing "total_coin" key reads as 0.
         Total_coins.text = "" + PlayerPrefs.GetInt("total_coin");
@@ -147,15 +147,16 @@ public class LevelSelection : MonoBehaviour
         {
             Text_levelno[i].text = "" + (i + 1 + (portion_no * Text_levelno.Length));
 
-            // Unlike Start, paging only toggles locks; number texts keep the active state Start
-            // gave them.
+            // As in Start, a locked level shows its lock and an open one its number.
             if ((portion_no * Text_levelno.Length) + i >= total_level_unlock)
             {
                 lock_[i].SetActive(true);
+                Text_levelno[i].gameObject.SetActive(false);
             }
             else
             {
                 lock_[i].SetActive(false);
+                Text_levelno[i].gameObject.SetActive(true);
             }
         }
     }
@@ -174,10 +175,12 @@ public class LevelSelection : MonoBehaviour
             if ((portion_no * Text_levelno.Length) + i >= total_level_unlock)
             {
                 lock_[i].SetActive(true);
+                Text_levelno[i].gameObject.SetActive(false);
             }
             else
             {
                 lock_[i].SetActive(false);
+                Text_levelno[i].gameObject.SetActive(true);
             }
         }
     }
@@ -223,8 +226,8 @@ public class LevelSelection : MonoBehaviour
             btn_play_car.sprite = btn_play_car_img[0];
             btn_buy_car.sprite = btn_buy_car_img[1];
             // Owned cars show sprite 6 in place of a price, so car_price_sprite needs at least 7
-            // entries.
-            car_price_img.sprite = car_price_sprite[6];
+            // entries; car 0 keeps its own sprite 0, as in Btn_car_back.
+            car_price_img.sprite = car_price_sprite[carmodel > 0 ? 6 : 0];
             locks.SetActive(false);
         }
     }

@@ -146,9 +146,7 @@ public class MM_Animation : MonoBehaviour {
 	}
 	public void ShopToStore(){
 		ADManager._instance.showInsert ();
-		// The Store is now open but status reads "Menu", so Escape here shows the exit window and
-		// does not close the Store.
-		status = "Menu";
+		status = "Store";
 		Store.MoveIn (GUIAnimSystem.eGUIMove.SelfAndChildren);
 		Shop.MoveOut (GUIAnimSystem.eGUIMove.SelfAndChildren);
 	}

@@ -32,15 +32,21 @@ public class MineLight : MonoBehaviour {
 	void increasingPower(){
 		// Rises 0.25 to 1 in 0.35 s, then hands off to decreasingPower, so the pair loops forever
 		// with a 0.7 s pulse.
-		iTween.ValueTo (gameObject, iTween.Hash ("from", 0.25f, "to", 1.0f, "time", 0.35f, "eassetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "decreasingPower"));
+		iTween.ValueTo (gameObject, iTween.Hash ("from", 0.25f, "to", 1.0f, "time", 0.35f, "easetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "decreasingPower"));
 	}
 	void decreasingPower(){
-		iTween.ValueTo (gameObject, iTween.Hash ("from", 1.0f, "to", 0.25f, "time", 0.35f, "eassetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "increasingPower"));
+		iTween.ValueTo (gameObject, iTween.Hash ("from", 1.0f, "to", 0.25f, "time", 0.35f, "easetype", iTween.EaseType.easeInOutCubic, "onupdate", "colorUpdate", "oncomplete", "increasingPower"));
 	}
 
 	// Update is called once per frame
 	void Update () {
-		// Target stays null if no "FPS Player" object existed at Start.
+		// The player is looked up again until an "FPS Player" object exists.
+		if(Target == null && GameObject.Find("FPS Player")){
+			Target = GameObject.Find("FPS Player").transform;
+		}
+		if(Target == null){
+			return;
+		}
 		playerDistance = Vector3.Distance (Target.transform.position,transform.position);
 
 		// isMinesTextShow is a shared static, so the notice fires once across all mines, not once

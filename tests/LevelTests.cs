@@ -94,13 +94,16 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void Mine_glow_keeps_pulsing_and_the_first_approach_shows_the_mines_notice_once()
+	public void Mine_glow_keeps_pulsing_and_the_first_approach_shows_the_mines_notice_once_even_for_a_player_who_came_later()
 	{
 		PlayerPref.is_apply_chang = true;
 		var gp = Level();
 		var mine = GameObject.Find("Mine").GetComponent<Renderer>();
 		var glow = new List<float>();
+		var player = GameObject.Find("FPS Player");
+		player.SetActive(false);
 		Frames(2);
+		player.SetActive(true);
 		for (int i = 0; i < 150; i++)
 		{
 			Frames();
@@ -110,7 +113,7 @@ public class LevelTests : SceneTest
 		Assert.InRange(glow.Skip(100).Distinct().Count(), 20, 50);
 		var notice = gp.GetComponent<ExtraItemADs>().MinesNearby.gameObject;
 		Assert.False(notice.activeSelf);
-		GameObject.Find("FPS Player").transform.position = new Vector3(35, 0, 0);
+		player.transform.position = new Vector3(35, 0, 0);
 		Frames();
 		Assert.True(notice.activeSelf);
 		notice.SetActive(false);

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -41,7 +42,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void Escape_turns_fire_back_on_only_for_its_panels_and_the_store_from_the_shop_counts_as_menu()
+	public void Escape_turns_fire_back_on_only_for_its_panels_and_closes_the_store_opened_from_the_shop()
 	{
 		var anim = Menu().GetComponent<MM_Animation>();
 		Frames();
@@ -57,9 +58,12 @@ public class MenuTests : SceneTest
 		Assert.True(anim.Fire.activeSelf);
 		anim.MenuToShop();
 		anim.ShopToStore();
+		anim.Fire.SetActive(false);
 		EscapeUp();
-		Assert.True(anim.Store.gameObject.activeSelf);
-		Assert.True(anim.Exit_window.activeSelf);
+		Assert.False(anim.Store.gameObject.activeSelf);
+		Assert.True(anim.MainMenu.gameObject.activeSelf);
+		Assert.True(anim.Fire.activeSelf);
+		Assert.False(anim.Exit_window.activeSelf);
 	}
 
 	[Fact]
@@ -340,9 +344,11 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void Sprite_sheet_glow_steps_from_the_top_left_frame_and_holds_the_last()
 	{
+		var build = SceneManager.scenes[0];
+		Material shared = null;
+		SceneManager.scenes[0] = () => { build(); shared = GameObject.Find("Glow").GetComponent<Renderer>().sharedMaterial; };
 		Menu();
 		var renderer = GameObject.Find("Glow").GetComponent<Renderer>();
-		var shared = renderer.sharedMaterial;
 		Frames();
 		Assert.NotSame(shared, renderer.sharedMaterial);
 		Assert.Equal(new Vector2(0.2f, 0.2f), renderer.sharedMaterial.GetTextureScale("_Illum"));
