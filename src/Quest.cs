@@ -165,21 +165,21 @@ public class Quest : MonoBehaviour {
 		QuestTask[99] = "远距离击杀 " +Target[99]+ "(米)";
 		{
 
-			int a= PlayerPrefs.GetInt("Total Enemies Kills In All Missions" + string.Empty);
-			int b = PlayerPrefs.GetInt ("Total HeadShot");
-			float c = PlayerPrefs.GetFloat("Total Time Played");
-			int d = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon Sniper");
-			int g = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon M4");
-			int i = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon AK47");
-			int j = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon Shotgun");
-			int m = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon M1911");
-			int n = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon MP5");
-			int p = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon FNP");
-			int q= PlayerPrefs.GetInt ("Total Distance Shot");
-			int s;
+			int totalKills= PlayerPrefs.GetInt("Total Enemies Kills In All Missions");
+			int headShots = PlayerPrefs.GetInt ("Total HeadShot");
+			float timePlayed = PlayerPrefs.GetFloat("Total Time Played");
+			int sniperKills = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon Sniper");
+			int m4Kills = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon M4");
+			int ak47Kills = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon AK47");
+			int shotgunKills = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon Shotgun");
+			int m1911Kills = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon M1911");
+			int mp5Kills = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon MP5");
+			int fnpKills = PlayerPrefs.GetInt ("Total Enemies Kills By Weapon FNP");
+			int distanceShot= PlayerPrefs.GetInt ("Total Distance Shot");
+			int percentage;
 
 			// Stored play time is seconds, shown as whole minutes, so 150 s counts as 2.
-			float result= Mathf.Floor(c/60f);
+			float minutesPlayed= Mathf.Floor(timePlayed/60f);
 
 
 			for (int t = 0; t < QuestTask.Length; t++) 
@@ -199,15 +199,15 @@ public class Quest : MonoBehaviour {
 						{
 							// Integer percentage, truncated and not capped: 45 kills against a
 							// target of 30 stores 150, and 29 against 30 stores 96.
-							s = a * 100 / Target [t];
+							percentage = totalKills * 100 / Target [t];
 						} 
 						else 
 						{
 
 							// A zero target stores 0 instead of dividing by zero.
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 
 					}
 				}
@@ -220,14 +220,14 @@ public class Quest : MonoBehaviour {
 					{
 
 						if (Target [t] !=0) {
-							s = (int)(result * 100 / Target [t]);
+							percentage = (int)(minutesPlayed * 100 / Target [t]);
 						} 
 						else 
 						{
-							s=0;
+							percentage=0;
 
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 					}
 				}
 
@@ -240,18 +240,17 @@ public class Quest : MonoBehaviour {
 
 						// Tier picks the mission: slot 2 reads mission 1 and slot 92 reads mission
 						// 10.
-						int x = PlayerPrefs.GetInt ("Total Enemies Kill In Mission"+(t/10+1));
-						int y =PlayerPrefs.GetInt ("Total Enemy In Mission "+ (t/10+1));
+						int missionKills = PlayerPrefs.GetInt ("Total Enemies Kill In Mission"+(t/10+1));
+						int missionEnemies =PlayerPrefs.GetInt ("Total Enemy In Mission "+ (t/10+1));
 
 						// With no enemy total saved for the mission, the stored percentage is left
 						// as it was.
-						if (y != 0) {
-							s = (x * 100 / y);
-							int z = PlayerPrefs.GetInt ("Temp_percentage ="+t);
+						if (missionEnemies != 0) {
+							percentage = (missionKills * 100 / missionEnemies);
 							// Kept within -10..100; -10 is the value resetQuest gives completed
 							// tasks.
-							s= Mathf.Clamp(s, -10, 100);
-							PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+							percentage= Mathf.Clamp(percentage, -10, 100);
+							PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 						}
 
 					}
@@ -265,17 +264,16 @@ public class Quest : MonoBehaviour {
 					if(PlayerPrefs.GetInt("TaskCompleted"+t)==0)
 					{
 
-						int x= PlayerPrefs.GetInt ("Total Enemies Kill In Mission"+(t/10+1 + 10) );
+						int missionKills= PlayerPrefs.GetInt ("Total Enemies Kill In Mission"+(t/10+1 + 10) );
 						// Same scheme offset by 10: slot 8 reads mission 11 and slot 98 reads
 						// mission 20.
-						int y =PlayerPrefs.GetInt ("Total Enemy In Mission "+ ((t/10)+1+ 10));
+						int missionEnemies =PlayerPrefs.GetInt ("Total Enemy In Mission "+ ((t/10)+1+ 10));
 
-						if (y != 0) 
+						if (missionEnemies != 0) 
 						{
-							s= (x*100/y);
-							int z = PlayerPrefs.GetInt ("Temp_percentage ="+t);
-							s= Mathf.Clamp(s, -10, 100);
-							PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+							percentage= (missionKills*100/missionEnemies);
+							percentage= Mathf.Clamp(percentage, -10, 100);
+							PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 						}
 					}
 				}
@@ -290,13 +288,13 @@ public class Quest : MonoBehaviour {
 
 						if (Target [t] !=0) 
 						{
-							s = b * 100 / Target [t];
+							percentage = headShots * 100 / Target [t];
 						} 
 						else 
 						{
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 
 					}
 				}
@@ -311,13 +309,13 @@ public class Quest : MonoBehaviour {
 
 						if (Target [t] !=0) 
 						{
-							s = d * 100 / Target [t];
+							percentage = sniperKills * 100 / Target [t];
 						} 
 						else 
 						{
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 
 						}
 				}
@@ -330,13 +328,13 @@ public class Quest : MonoBehaviour {
 					{
 
 						if (Target [t] !=0) {
-							s = j * 100 / Target [t];
+							percentage = shotgunKills * 100 / Target [t];
 						} 
 						else 
 						{
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 
 					}
 				}
@@ -350,13 +348,13 @@ public class Quest : MonoBehaviour {
 
 						if (Target [t] !=0) 
 						{
-							s = g * 100 / Target [t];
+							percentage = m4Kills * 100 / Target [t];
 						} 
 						else 
 						{
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 
 					}
 				}
@@ -369,12 +367,12 @@ public class Quest : MonoBehaviour {
 					{
 
 						if (Target [t] !=0) {
-						s = i * 100 / Target [t];
+						percentage = ak47Kills * 100 / Target [t];
 						} else 
 						{
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 					}
 				}
 
@@ -385,13 +383,13 @@ public class Quest : MonoBehaviour {
 					if(PlayerPrefs.GetInt("TaskCompleted"+t)==0)
 						{
 						if (Target [t] !=0) {
-								s = m * 100 / Target [t];
+								percentage = m1911Kills * 100 / Target [t];
 						} 
 						else 
 						{
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s); 
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage); 
 						}
 				}
 
@@ -404,13 +402,13 @@ public class Quest : MonoBehaviour {
 
 						if (Target [t] !=0) 
 						{
-							s = n * 100 / Target [t];
+							percentage = mp5Kills * 100 / Target [t];
 						} 
 						else 
 						{
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s); 
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage); 
 
 						}
 				}
@@ -424,13 +422,13 @@ public class Quest : MonoBehaviour {
 
 						if (Target [t] !=0) 
 						{
-							s = p * 100 / Target [t];
+							percentage = fnpKills * 100 / Target [t];
 						} 
 						else 
 						{
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage =" + t, s);
+						PlayerPrefs.SetInt ("Temp_percentage =" + t, percentage);
 					}
 				}
 
@@ -443,13 +441,13 @@ public class Quest : MonoBehaviour {
 
 						if (Target [t] !=0) 
 						{
-							s= q*100/Target[t];
+							percentage= distanceShot*100/Target[t];
 						} 
 						else 
 						{
-							s=0;
+							percentage=0;
 						}
-						PlayerPrefs.SetInt ("Temp_percentage ="+t, s);
+						PlayerPrefs.SetInt ("Temp_percentage ="+t, percentage);
 					}
 				}
 
@@ -466,24 +464,23 @@ public class Quest : MonoBehaviour {
 		PlayerPref.TotalQuest = 0;
 		foreach (Transform child in transform) 
 		{
-			bool up;
-			int temp;
+			int percentage;
 			if(child.name=="quest1 (" + (totalquest + 1) + ")")
 			{
 				if(PlayerPrefs.GetInt("TaskCompleted"+totalquest)==0)
 				{
 
-					temp = PlayerPrefs.GetInt("Temp_percentage ="+totalquest);
-					if(temp>=100)
+					percentage = PlayerPrefs.GetInt("Temp_percentage ="+totalquest);
+					if(percentage>=100)
 						PlayerPref.TotalQuest++;
 				}
 				else
 				{
-					temp = PlayerPrefs.GetInt("Temp_percentage ="+totalquest);
+					percentage = PlayerPrefs.GetInt("Temp_percentage ="+totalquest);
 				}
 				quest.Add (child.gameObject);
 				// medal needs an entry for every matched child slot.
-				items.Add (new QuestItem{No =totalquest , Percentage = temp, Task = QuestTask[totalquest],medal=medal[totalquest]});
+				items.Add (new QuestItem{No =totalquest , Percentage = percentage, Task = QuestTask[totalquest],medal=medal[totalquest]});
 
 
 				totalquest++;
@@ -496,7 +493,7 @@ public class Quest : MonoBehaviour {
 		LogItems("Sorted");
 
 		// Two-digit display, so 3 shows as "03".
-		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00")+"";
+		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00");
 	}
 
 	/// <summary>
@@ -511,20 +508,19 @@ public class Quest : MonoBehaviour {
 
 		foreach (Transform child in transform) 
 		{
-			bool up;
-			int temp;
+			int percentage;
 			if(child.name=="quest1 (" + (totalquest + 1) + ")")
 			{
 				if(PlayerPrefs.GetInt("TaskCompleted"+totalquest)==0)
 				{
 
-					temp = PlayerPrefs.GetInt("Temp_percentage ="+totalquest);
+					percentage = PlayerPrefs.GetInt("Temp_percentage ="+totalquest);
 				}
 				else{
-					temp = -10;
+					percentage = -10;
 				}
 				quest.Add (child.gameObject);
-				items.Add (new QuestItem{No =totalquest , Percentage = temp, Task = QuestTask[totalquest],medal=medal[totalquest]});
+				items.Add (new QuestItem{No =totalquest , Percentage = percentage, Task = QuestTask[totalquest],medal=medal[totalquest]});
 				totalquest++;
 			}
 		}
@@ -532,7 +528,7 @@ public class Quest : MonoBehaviour {
 		items = items.OrderByDescending(w => w.Percentage).ToList();
 		LogItems("Sorted");
 
-		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00")+"";
+		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00");
 	}
 	public int No()
 	{
@@ -556,13 +552,12 @@ public class Quest : MonoBehaviour {
 			quest[i].gameObject.transform.Find("Txt_percent").GetComponent<Text>().text = items [i].Percentage + "%";
 			quest[i].gameObject.transform.Find("Text_medal").GetComponent<Text>().text = "+" + items [i].medal;
 
-			var temp = quest[i].gameObject.transform.Find("Claim");
+			var claim = quest[i].gameObject.transform.Find("Claim");
 			// Slot number and medal reward are parked in sliders under Claim. Slider clamps value
 			// to its min/max, so those ranges must cover them.
-			temp.gameObject.transform.Find("No").GetComponent<Slider>().value = items [i].No;
+			claim.Find("No").GetComponent<Slider>().value = items [i].No;
 
-			temp = quest[i].gameObject.transform.Find("Claim");
-			temp.gameObject.transform.Find("Price").GetComponent<Slider>().value = items [i].medal;
+			claim.Find("Price").GetComponent<Slider>().value = items [i].medal;
 
 
 			quest[i].gameObject.transform.Find("slider_percentage").GetComponent<Slider>().value = items [i].Percentage;
