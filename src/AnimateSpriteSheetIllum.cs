@@ -60,11 +60,11 @@ public class AnimateSpriteSheetIllum : MonoBehaviour {
 		for (int i = Rows-1; i >= 0; i--)   //reverse order so it starts top left corner
 		{
 			// With 5 rows, the first offset y is 4/5 = 0.8 and the last is 0.
-			y = (float)i/(float)Rows;
+			y = (float)i/Rows;
 			for(int j = 0; j <= Columns-1; j++)
 			{
 				// With 5 columns, x steps 0, 0.2, 0.4, 0.6, 0.8 within each row.
-				x = (float)j/(float)Columns;
+				x = (float)j/Columns;
         		offset.Set(x, y);
 				GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_Illum",offset);
  

@@ -44,7 +44,7 @@ public class MagicBall : MonoBehaviour {
 			// if the particles run out (IsPlaying = false)
 			if (!GetComponent <ParticleSystem> ().isPlaying) {
 				// Create an instance of the impact effect
-				GameObject clone = (GameObject)Instantiate (hitEffect, transform.position, Quaternion.identity);
+				GameObject clone = Instantiate (hitEffect, transform.position, Quaternion.identity);
 				// Play the particle effect immediately
 				clone.GetComponent <ParticleSystem> ().Play ();
 				// destroy the impact particle effect after 5 secs

@@ -47,7 +47,7 @@ public class MineLight : MonoBehaviour {
 		if(Target == null){
 			return;
 		}
-		playerDistance = Vector3.Distance (Target.transform.position,transform.position);
+		playerDistance = Vector3.Distance (Target.position,transform.position);
 
 		// isMinesTextShow is a shared static, so the notice fires once across all mines, not once
 		// per mine.

@@ -19,16 +19,15 @@ public class Suicide: MonoBehaviour {
 	void Update(){
 		if (isDead)
 			return;
-		playerDistance = Vector3.Distance (Target.transform.position, transform.position);
+		playerDistance = Vector3.Distance (Target.position, transform.position);
 
 		// Within 30 units, layer 1 blends in at 0.3 and the nearby text is shown only once.
 		if (playerDistance < 30) {
 			anim.SetLayerWeight (1, 0.3f);
 			if (!is_suiciderNearbyShow) {
 				is_suiciderNearbyShow = true;
-				if((bool)GameObject.Find("GP_Manager").gameObject.GetComponent<ExtraItemADs>()){
-					GameObject ob = GameObject.Find ("GP_Manager");
-					ob.gameObject.GetComponent<ExtraItemADs>().ExtraTextShow_in ();
+				if(GameObject.Find("GP_Manager").GetComponent<ExtraItemADs>()){
+					GameObject.Find ("GP_Manager").GetComponent<ExtraItemADs>().ExtraTextShow_in ();
 				}
 			}
 		}
@@ -37,13 +36,12 @@ public class Suicide: MonoBehaviour {
 		// found.
 		if(playerDistance <3){
 			Attack();
-			this.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 	public void Attack(){
-		if((bool)GameObject.Find("GP_Manager").gameObject.GetComponent<GP_manager>()){
-			GameObject ob = GameObject.Find ("GP_Manager");
-			ob.gameObject.GetComponent<GP_manager>().Timeover (this.transform.position);
+		if(GameObject.Find("GP_Manager").GetComponent<GP_manager>()){
+			GameObject.Find ("GP_Manager").GetComponent<GP_manager>().Timeover (transform.position);
 			isDead = true;
 		}
 	}
