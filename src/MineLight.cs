@@ -7,7 +7,7 @@ using UnityEngine;
 public class MineLight : MonoBehaviour {
 	private Renderer rend;
 	private Transform Target;
-	private ExtraItemADs Ob_GPmanaer;
+	private ExtraItemADs Ob_ExtraItemADs;
 	private float playerDistance;
 
 	void Start () {
@@ -19,9 +19,9 @@ public class MineLight : MonoBehaviour {
 			Target = GameObject.Find("FPS Player").transform;
 		}
 		// The nearby-mines notice is only hooked up when is_apply_chang is set; otherwise
-		// Ob_GPmanaer stays null and only the flag is raised.
+		// Ob_ExtraItemADs stays null and only the flag is raised.
 		if(PlayerPref.is_apply_chang){
-			Ob_GPmanaer = GameObject.Find ("GP_Manager").GetComponent<ExtraItemADs> ();
+			Ob_ExtraItemADs = GameObject.Find ("GP_Manager").GetComponent<ExtraItemADs> ();
 		}
 	}
 
@@ -52,8 +52,8 @@ public class MineLight : MonoBehaviour {
 		// isMinesTextShow is a shared static, so the notice fires once across all mines, not once
 		// per mine.
 		if(!PlayerPref.isMinesTextShow && playerDistance <= 9f){
-			if(Ob_GPmanaer != null){
-				Ob_GPmanaer.MinesNearby_in ();
+			if(Ob_ExtraItemADs != null){
+				Ob_ExtraItemADs.MinesNearby_in ();
 			}
 			PlayerPref.isMinesTextShow = true;
 		}
