@@ -41,24 +41,24 @@ public class Loading : MonoBehaviour {
 			PlayerPref.Menu_Loading.value = async.progress;
 		}
 	}
-	IEnumerator LoadScene(int levelname){
-			async = Application.LoadLevelAsync(levelname);
+	IEnumerator LoadScene(int sceneIndex){
+			async = Application.LoadLevelAsync(sceneIndex);
 			yield return async;
 	}
 
 	/// <summary>
-	/// levelname is 1-based; index levelname-1 must exist in LoadingSlder, MissionTask, MissionName
+	/// levelNo is 1-based; index levelNo-1 must exist in LoadingSlder, MissionTask, MissionName
 	/// and TotalKillInMission.
 	/// </summary>
-	public void LoadLevel(int levelname) {
+	public void LoadLevel(int levelNo) {
 
-		PlayerPref.LevelNo = levelname;
-		PlayerPref.MissionNo = levelname;
-		PlayerPref.Menu_Loading = gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[(levelname-1)];
-		PlayerPref.MissionTask = info.MissionTask[(levelname-1)];
-		PlayerPref.MissionName = info.MissionName[(levelname-1)];
-		PlayerPref.TotalEnemy = info.TotalKillInMission[(levelname-1)];
-		gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[(levelname-1)].gameObject.SetActive(true);
+		PlayerPref.LevelNo = levelNo;
+		PlayerPref.MissionNo = levelNo;
+		PlayerPref.Menu_Loading = gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[levelNo-1];
+		PlayerPref.MissionTask = info.MissionTask[levelNo-1];
+		PlayerPref.MissionName = info.MissionName[levelNo-1];
+		PlayerPref.TotalEnemy = info.TotalKillInMission[levelNo-1];
+		gameObject.GetComponent<MM_manager>().OBLevelselection.LoadingSlder[levelNo-1].gameObject.SetActive(true);
 		is_open_scene = true;
 		// Every mission loads build scene 1; the mission is picked by the PlayerPref values set
 		// above.
