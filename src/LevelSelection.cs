@@ -65,9 +65,7 @@ public class LevelSelection : MonoBehaviour
         }
         total_level_unlock = PlayerPrefs.GetInt("Total_unlock_levels");
 
-        int i = 0;
-
-        for (i = 0; i < Text_levelno.Length; i++)
+        for (int i = 0; i < Text_levelno.Length; i++)
         {
             // Shown numbers are 1-based across pages: with 8 buttons on page 2, button 0 reads 17.
             Text_levelno[i].text = "" + (i + 1 + (portion_no * Text_levelno.Length));
@@ -289,7 +287,6 @@ public class LevelSelection : MonoBehaviour
                 // separate keys.
                 PlayerPrefs.SetInt("total_coin", tempcoin);
                 Total_coins.text = "" + PlayerPrefs.GetInt("total_coin");
-                is_car_buyed = true;
                 car_price_img.sprite = car_price_sprite[6];
                 //GUI
                 is_car_buyed = true;
